@@ -1,0 +1,13 @@
+namespace TORTEZA.FileSystemItems
+{
+    public class StorageParams2
+    {
+        private string m_objExtraction_Path;
+        public string Extraction_Path
+        {
+            get { return m_objExtraction_Path; }
+            set { m_objExtraction_Path = value; }
+        }
+        public SCAN_MODE ScanMode { get; set; }
+    }
+}
