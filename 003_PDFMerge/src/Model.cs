@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using log4net;
 using TORTEZA.Storage;
 using PDFUnlocker;
@@ -14,6 +15,8 @@ namespace PDF_Merge
         private IStorageReader m_objIstorageReader;
 
         private static ILog m_objLogFile;
+
+        public List<SysFile> m_lstFoundFiles = new List<SysFile>();
 
         public void GetObjectOfReader(string p_sourcePath)
         {
@@ -63,12 +66,11 @@ namespace PDF_Merge
         }
 
         /// <summary>
-        /// Found files are received here but not acted on.
+        /// Keeps each found file in m_lstFoundFiles for the search dialog.
         /// </summary>
         public void targetfile(SysFile objsysfile)
         {
-            
-
+            m_lstFoundFiles.Add(objsysfile);
         }
         public void targetfolder(SysFolder objsysfolder)
         {

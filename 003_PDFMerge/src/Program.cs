@@ -19,6 +19,7 @@ namespace PDF_Merge
             string Function_Name = "Main";
             try
             {
+                ExceptionLogger.configrationFile();
                 m_objLogFile = LogManager.GetLogger("Program");
                 try
                 {
@@ -29,7 +30,7 @@ namespace PDF_Merge
                         // The validated result replaces args[0], so MainForm receives it rather
                         // than the raw token. With no arguments, args[0] throws here and the catch
                         // below ends startup.
-                        args[0] = SysStartUpHelper.ValidateParameters.ValidateJwtToken(args[0], Common.GetSettingValue("Product Id"));
+                        args[0] = SysToken.ValidateParameters.ValidateJwtToken(args[0], Common.GetSettingValue("Product Id"));
                         m_objLogFile.Error(args[0]);
                     }
                     else

@@ -219,7 +219,7 @@ namespace PDF_Merge
                         FilePath = path,
                         SizeInKb = (new System.IO.FileInfo(path)).Length / 1024,
                         IsProtected = isProtected,
-                        AddedFolderDisplayPath = p_folderPath.Substring(p_folderPath.LastIndexOf("\\")) + path.Substring(p_folderPath.Length)
+                        AddedFolderDisplayPath = p_folderPath.Substring(p_folderPath.LastIndexOf(Path.DirectorySeparatorChar)) + path.Substring(p_folderPath.Length)
                     });
 
                     if (isProtected)
@@ -636,7 +636,7 @@ namespace PDF_Merge
                         // The trailing separator keeps a folder like C:\A from matching files
                         // under C:\AB. Only paths recorded in AddedFolderMap count, so a folder
                         // stays listed only while a file added through it remains.
-                        bool exists = AddedFolderMap.Keys.Any(filePath => filePath.StartsWith(parentFolder + "\\", StringComparison.OrdinalIgnoreCase));
+                        bool exists = AddedFolderMap.Keys.Any(filePath => filePath.StartsWith(parentFolder + Path.DirectorySeparatorChar, StringComparison.OrdinalIgnoreCase));
                         if (!exists)
                         {
                             Parentfolders.RemoveAt(folderIndex);
