@@ -134,7 +134,9 @@ namespace PDF_Merge
                 sp.Show();
                 sp.Opacity = 1;///for visible the splash screen when it is loading
                 // Forces an immediate repaint, because Sleep below stops the message loop from
-                // painting the splash.
+                // painting the splash. Under Mono the window is mapped only through the message
+                // queue, so the pending messages are handled first.
+                Application.DoEvents();
                 sp.Update();
                 System.Threading.Thread.Sleep(4000);
                 sp.Close();
