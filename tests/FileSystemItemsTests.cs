@@ -34,8 +34,9 @@ namespace PDF_Merge.Tests
             ObjectConverter l_objConverter = new ObjectConverter();
             SysFile l_objFile = new SysFile { Name = "a.pdf", ActualSize = 42, FilePath = new List<string> { "/x y/a.pdf" } };
 
-            string l_strText = l_objConverter.ObjectToString("/x y/a.pdf", l_objFile);
-            Assert.Equal("/x%20y/a.pdf", l_objConverter.GetSourceFilePath(l_strText));
+            string l_strText = l_objConverter.ObjectToString("/x y/a,b.pdf", l_objFile);
+            Assert.Equal("/x%20y/a,b.pdf", l_objConverter.GetSourceFilePath(l_strText));
+            Assert.Equal("", l_objConverter.GetSourceFilePath("/x/a.pdf"));
             SysFile l_objBack = Assert.IsType<SysFile>(l_objConverter.StringToObject(l_strText));
             Assert.Equal("a.pdf", l_objBack.Name);
             Assert.Equal(42, l_objBack.ActualSize);
@@ -48,8 +49,10 @@ namespace PDF_Merge.Tests
         public void Clones_HaveIdentifiersIndependentOfTheOriginal()
         {
             FolderID l_objFolderId = new FolderID("R", "5", "35");
-            SysFile l_objFile = new SysFile { FileID = new FileID { FileNodeNumber = 7, ParentFolderID = l_objFolderId } };
+            SysFile l_objFile = new SysFile { FileID = new FileID { FileNodeNumber = 7, ParentFolderID = l_objFolderId }, CompleteId = "R_5_35_10_7", Attributes = 32 };
             SysFile l_objFileClone = (SysFile)l_objFile.Clone();
+            Assert.Equal("R_5_35_10_7", l_objFileClone.CompleteId);
+            Assert.Equal(32, l_objFileClone.Attributes);
             l_objFileClone.FileID.ParentFolderID.PartitionID.ReaderId = "Other";
             l_objFileClone.FileID.FileNodeNumber = 8;
             Assert.Equal("R_5_35_10_7", l_objFile.FileID.GetUniqueFileId());

@@ -104,7 +104,9 @@ namespace TORTEZA.FileSystemItems
             if (String.IsNullOrEmpty(p_String))
                 return String.Empty;
 
-            return p_String.Substring(0, p_String.IndexOf(","));
+            //The file path ends at the comma before the class type, so a comma inside the path stays...
+            int l_iPathEnd = p_String.LastIndexOf(",", Math.Max(p_String.LastIndexOf(",") - 1, 0));
+            return l_iPathEnd < 0 ? String.Empty : p_String.Substring(0, l_iPathEnd);
         }
 
         /// <summary>

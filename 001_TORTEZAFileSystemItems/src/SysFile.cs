@@ -167,6 +167,8 @@ namespace TORTEZA.FileSystemItems
         {
             SysFile objFile = new SysFile();
             objFile.ActualSize = this.ActualSize;
+            objFile.Attributes = this.Attributes;
+            objFile.CompleteId = this.CompleteId;
             objFile.Created = this.Created;
             objFile.Deleted = this.Deleted;
             objFile.FileID = new TORTEZA.FileSystemItems.FileID();
