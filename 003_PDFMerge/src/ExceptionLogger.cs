@@ -6,8 +6,8 @@ using System;
 namespace PDF_Merge
 {
     /// <summary>
-    /// Static log4net wrapper. Every level is written with Error, and all methods swallow their own
-    /// failures so logging never throws into callers.
+    /// Static log4net wrapper. Each helper writes at its own level, and all methods swallow their
+    /// own failures so logging never throws into callers.
     /// </summary>
     class ExceptionLogger
     {
@@ -45,7 +45,7 @@ namespace PDF_Merge
         {
             try
             {
-                m_objLogFile.Error("Debug -> " + p_DebugInfo);
+                m_objLogFile.Debug("Debug -> " + p_DebugInfo);
             }
             catch (Exception ex)
             {
@@ -57,7 +57,7 @@ namespace PDF_Merge
         {
             try
             {
-                m_objLogFile.Error("Information  :: " + p_Info);
+                m_objLogFile.Info("Information  :: " + p_Info);
             }
             catch (Exception ex)
             {

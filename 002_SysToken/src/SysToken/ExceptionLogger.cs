@@ -48,7 +48,7 @@ namespace SysToken
         {
             try
             {
-                m_objLogFile.Error("Debug -> " + p_DebugInfo);
+                m_objLogFile.Debug("Debug -> " + p_DebugInfo);
             }
             catch (Exception Ex)
             {
@@ -59,7 +59,7 @@ namespace SysToken
         {
             try
             {
-                m_objLogFile.Error("Information  :: " + p_Info);
+                m_objLogFile.Info("Information  :: " + p_Info);
 
             }
             catch (Exception Ex)

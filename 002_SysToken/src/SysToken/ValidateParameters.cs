@@ -95,7 +95,7 @@ namespace SysToken
                 System.Diagnostics.Process cmd = new System.Diagnostics.Process();
                 cmd.StartInfo.FileName = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\Startup.exe";
                 cmd.StartInfo.UseShellExecute = false;
-                cmd.StartInfo.RedirectStandardError = true;
+                cmd.StartInfo.RedirectStandardError = false;
                 cmd.StartInfo.Verb = "runas";
                 cmd.Start();
                 // Releases the process handle without waiting for the program to finish.
