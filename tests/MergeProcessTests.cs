@@ -85,7 +85,7 @@ namespace PDF_Merge.Tests
         }
 
         [Fact]
-        public void ExportInCsv_WritesHeaderAndRowsWithCommasReplaced()
+        public void ExportInCsv_WritesHeaderAndRowsWithCommasQuoted()
         {
             DataTable l_dtStatus = new DataTable();
             l_dtStatus.Columns.Add("File Name");
@@ -96,7 +96,7 @@ namespace PDF_Merge.Tests
 
             ExportInCsv.CreateCSVfile(l_dtStatus, l_strPath, false);
 
-            Assert.Equal(new[] { "File Name,Status", "/d/a_b.pdf,Completed", "/d/c.pdf," }, File.ReadAllLines(l_strPath));
+            Assert.Equal(new[] { "File Name,Status", "\"/d/a,b.pdf\",Completed", "/d/c.pdf," }, File.ReadAllLines(l_strPath));
         }
     }
 }

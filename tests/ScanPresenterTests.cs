@@ -70,6 +70,13 @@ namespace PDF_Merge.Tests
             Assert.Equal(l_chSep + "Top" + l_chSep + "Sub" + l_chSep + "b.pdf", ScanPresenter.AddedFolderMap[l_strB]);
             Assert.Equal(new[] { l_strRoot }, ScanPresenter.Parentfolders);
 
+            // Back from the unlock screen keeps the list, so the same folder adds nothing again.
+            Common.IsBack = true;
+            l_objResult = m_objPresenter.DisplayFoldersGridView(l_strRoot);
+            m_objPresenter.ApplyFolderLoadResult(l_objResult);
+            Assert.True(l_objResult.HasDuplicate);
+            Assert.Equal(2, m_dtFiles.Rows.Count);
+
             string l_strEmpty = Pdfs.TempFolder();
             Assert.False(m_objPresenter.DisplayFoldersGridView(l_strEmpty).FoundPdfFiles);
         }

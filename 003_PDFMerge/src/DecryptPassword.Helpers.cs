@@ -18,7 +18,7 @@ namespace PDF_Merge
         MergeProcess m_objMergeProcess = null;
         static log4net.ILog m_objLogFile;
         private string m_pdfpath = null;
-        SYSLocalLibrary.ClassResourceManager m_objClassResourceManager;
+        SYSLocalLibrary.ClassResourceManager m_objClassResourceManager = new SYSLocalLibrary.ClassResourceManager();
         public System.Collections.Generic.Dictionary<int, string> m_dictShortcutKeys = null;
 
         private System.ComponentModel.IContainer components = null;
@@ -40,8 +40,6 @@ namespace PDF_Merge
             {
                 m_objLogFile = log4net.LogManager.GetLogger("DecryptPassword");
                 InitializeComponent();
-                // m_objClassResourceManager is never assigned in this class, so this line throws
-                // into the catch and m_dictShortcutKeys stays null.
                 m_dictShortcutKeys = m_objClassResourceManager.m_dictShortcutKeys;
             }
             catch (Exception ex)
@@ -50,8 +48,7 @@ namespace PDF_Merge
             }
         }
         /// <summary>
-        /// Always returns false, so keys are never consumed here; with a null dictionary the lookup
-        /// throws, gets logged, and still returns false.
+        /// Always returns false, so keys are never consumed here.
         /// </summary>
         protected override bool ProcessCmdKey(ref System.Windows.Forms.Message msg, System.Windows.Forms.Keys keyData)
         {

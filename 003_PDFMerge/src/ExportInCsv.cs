@@ -6,14 +6,16 @@ using log4net;
 namespace PDF_Merge
 {
     /// <summary>
-    /// Writes a DataTable as CSV: a header row of column names, then one line per row.
+    /// Writes a DataTable as CSV: a header row of column names, then one line per row. Returns
+    /// false when the file could not be written.
     /// </summary>
     class ExportInCsv
     {
         static log4net.ILog m_objLogFile;
-        public static void CreateCSVfile(DataTable dtable, string strFilePath, bool append)
+        public static bool CreateCSVfile(DataTable dtable, string strFilePath, bool append)
         {
             string MethodName = "CreateCSVfile";
+            StreamWriter strmWriter = null;
             try
             {
                 
@@ -22,7 +24,7 @@ namespace PDF_Merge
                 m_objLogFile = log4net.LogManager.GetLogger("ExportInCsv");
                 string strTempLine = null;
                 // With append true, a new header row is written after existing content every call.
-                StreamWriter strmWriter = new StreamWriter(strFilePath,append);
+                strmWriter = new StreamWriter(strFilePath,append);
                 int icolumncount = dtable.Columns.Count;
                 for (int i = 0; i < icolumncount; i++)
                 {
@@ -41,10 +43,10 @@ namespace PDF_Merge
                         if (!Convert.IsDBNull(drow[i]))
                         {
                             strTempLine = drow[i].ToString();
-                            // Commas inside values are replaced with underscores rather than
-                            // quoted, so "a,b" becomes "a_b"; quotes and newlines pass through
-                            // unchanged.
-                            strTempLine = strTempLine.Replace(",", "_");
+                            // A value holding a comma, a quote or a line break is quoted, with its
+                            // quotes doubled.
+                            if (strTempLine.IndexOfAny(new char[] { ',', '"', '\r', '\n' }) >= 0)
+                                strTempLine = "\"" + strTempLine.Replace("\"", "\"\"") + "\"";
                             strmWriter.Write(strTempLine);
                         }
                         if (i < icolumncount - 1)
@@ -54,13 +56,19 @@ namespace PDF_Merge
                     }
                     strmWriter.Write(strmWriter.NewLine);
                 }
-                // The writer is closed only on success; if an exception is thrown first, the file
-                // handle stays open until finalization.
                 strmWriter.Close();
+                return true;
             }
             catch (Exception ex)
             {
                 m_objLogFile.Error("Function Name" + MethodName + ex);
+                return false;
+            }
+            finally
+            {
+                // Closes the file when a row failed too, so it is not left locked.
+                if (strmWriter != null)
+                    strmWriter.Close();
             }
         }
     }

@@ -151,7 +151,8 @@ namespace PDF_Merge
                     l_objDialog.Filter = "CSV Files (*.csv)|*.csv";
                     if (l_objDialog.ShowDialog() == DialogResult.OK)
                     {
-                        ExportInCsv.CreateCSVfile(m_dtStatus, l_objDialog.FileName, false);
+                        if (!ExportInCsv.CreateCSVfile(m_dtStatus, l_objDialog.FileName, false))
+                            SysUtil.ShowAlert(Common.COMPANY + " " + Common.ProductName, "The report could not be saved.", Choice.OK, IconType.Stop);
                     }
                 }
             }

@@ -180,13 +180,13 @@ namespace PDF_Merge
 
             try
             {
-                // After a remove or back action the name list starts fresh. The table itself is
-                // not cleared here, so later duplicate checks only see files added since then.
+                // After a remove or back action the name list is rebuilt from the rows still listed,
+                // so the duplicate checks keep seeing them.
                 if (Common.IsRemove || Common.IsBack)
                 {
                     Common.IsRemove = false;
                     Common.IsBack = false;
-                    f_lstFileName = new List<string>();
+                    f_lstFileName = m_objDataTable.Rows.Cast<DataRow>().Select(l_objRow => Convert.ToString(l_objRow[0])).ToList();
                 }
 
                 bool parentPathTracked = false;
@@ -319,7 +319,7 @@ namespace PDF_Merge
                 {
                     Common.IsRemove = false;
                     Common.IsBack = false;
-                    f_lstFileName = new List<string>();
+                    f_lstFileName = m_objDataTable.Rows.Cast<DataRow>().Select(l_objRow => Convert.ToString(l_objRow[0])).ToList();
                 }
 
                 if (filePaths == null)
