@@ -4,7 +4,7 @@ namespace TORTEZA.FileSystemItems
     /// Wraps the reader settings passed to storage code; it holds null until FileSystemReaderParams
     /// is assigned.
     /// </summary>
-    public class StorageParams
+    public partial class StorageParams
     {
         private FileSystemReaderParams m_objFileSystemReaderParams;
         public FileSystemReaderParams FileSystemReaderParams

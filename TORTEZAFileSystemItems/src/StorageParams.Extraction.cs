@@ -1,6 +1,6 @@
 namespace TORTEZA.FileSystemItems
 {
-    public class StorageParams2
+    public partial class StorageParams
     {
         private string m_objExtraction_Path;
         public string Extraction_Path
