@@ -85,9 +85,9 @@ namespace PDF_Merge
             }
         }
 
-        private void sysButton1_Click(object sender, EventArgs e)
+        private void btn_ok_Click(object sender, EventArgs e)
         {
-            string MethodName = "sysButton1_Click";
+            string MethodName = "btn_ok_Click";
             try
             {
                 // An empty password is refused with an alert and the dialog stays open; any
@@ -161,7 +161,7 @@ namespace PDF_Merge
             this.btn_ok.TabIndex = 4;
             this.btn_ok.Text = "Ok";
             this.btn_ok.UseVisualStyleBackColor = false;
-            this.btn_ok.Click += new System.EventHandler(this.sysButton1_Click);
+            this.btn_ok.Click += new System.EventHandler(this.btn_ok_Click);
             // 
             // btn_skip
             // 

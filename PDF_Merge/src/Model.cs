@@ -27,14 +27,14 @@ namespace PDF_Merge
                 // has no logger to write to.
                 m_objLogFile = LogManager.GetLogger("Model");
 
-                StorageParams objMailboxCollectionStorageParams = new StorageParams();
+                StorageParams objStorageParams = new StorageParams();
 
-                objMailboxCollectionStorageParams.FileSystemReaderParams = new FileSystemReaderParams();
-                objMailboxCollectionStorageParams.FileSystemReaderParams.DriveFilePath = p_sourcePath;
+                objStorageParams.FileSystemReaderParams = new FileSystemReaderParams();
+                objStorageParams.FileSystemReaderParams.DriveFilePath = p_sourcePath;
 
                 Sys_PDFReader.PDFReaderFactory objStorageFactory = new Sys_PDFReader.PDFReaderFactory();
 
-             m_objIstorageReader = ((IStorageFactory)objStorageFactory).CreateInstance(objMailboxCollectionStorageParams);
+             m_objIstorageReader = ((IStorageFactory)objStorageFactory).CreateInstance(objStorageParams);
                 EventRegister();
                 FSReaderScanParams objFSReaderScanParams = new FSReaderScanParams();
                 objFSReaderScanParams.TmpStoragePath = p_sourcePath;

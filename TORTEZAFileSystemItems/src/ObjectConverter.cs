@@ -16,7 +16,7 @@ namespace TORTEZA.FileSystemItems
         {
             string l_strSerializedObject = null;
             string l_strBaseClassType = null;
-            string l_strFilePath = null;
+            string l_strSerializedHex = null;
             System.IO.MemoryStream l_MemoryStrem = null;
             System.Runtime.Serialization.Formatters.Binary.BinaryFormatter l_BinaryFormatter = null;
             byte[] l_bytArrary = null;
@@ -46,10 +46,10 @@ namespace TORTEZA.FileSystemItems
                 l_MemoryStrem.Read(l_bytArrary, 0, (int)l_MemoryStrem.Length);
 
                 //Convert the hex array in string...
-                l_strFilePath = BitConverter.ToString(l_bytArrary).Replace("-", String.Empty);
+                l_strSerializedHex = BitConverter.ToString(l_bytArrary).Replace("-", String.Empty);
 
                 //Form the value that needs to be returned
-                l_strSerializedObject = p_strSourceFilePath + "," + l_strBaseClassType + "," + l_strFilePath;
+                l_strSerializedObject = p_strSourceFilePath + "," + l_strBaseClassType + "," + l_strSerializedHex;
             }
             catch (Exception) { }
 

@@ -92,29 +92,29 @@ namespace TORTEZA.FileSystemItems
         /// </summary>
         public object Clone()
         {
-            SysFolder p_clone = new SysFolder();
-            p_clone.Created = this.Created;
-            p_clone.Deleted = Deleted;
-            p_clone.m_blContainItems = ContainItems;
-            p_clone.Attributes = Attributes;
+            SysFolder l_objClone = new SysFolder();
+            l_objClone.Created = this.Created;
+            l_objClone.Deleted = Deleted;
+            l_objClone.m_blContainItems = ContainItems;
+            l_objClone.Attributes = Attributes;
             // Builds the ID by round-tripping the node number and partition value through strings.
             // The lines after it then overwrite both with the original values and a new
             // PartitionId.
-            p_clone.FolderID = new FolderID(FolderID.ReaderID, FolderID.PartitionID.PartitionIdOrOffset.ToString(), FolderID.FolderNodeNumber.ToString());
-            p_clone.FolderID.FolderNodeNumber = FolderID.FolderNodeNumber;
+            l_objClone.FolderID = new FolderID(FolderID.ReaderID, FolderID.PartitionID.PartitionIdOrOffset.ToString(), FolderID.FolderNodeNumber.ToString());
+            l_objClone.FolderID.FolderNodeNumber = FolderID.FolderNodeNumber;
             // Replacing the PartitionId made by the constructor means the clone's reader ID comes
             // only from the copy made two lines below.
-            p_clone.FolderID.PartitionID = new PartitionId();
-            p_clone.FolderID.PartitionID.PartitionIdOrOffset = FolderID.PartitionID.PartitionIdOrOffset;
-            p_clone.FolderID.PartitionID.ReaderId = FolderID.PartitionID.ReaderId;
-            p_clone.FolderPath = this.FolderPath;
-            p_clone.FolderType = FolderType;
-            p_clone.LastAccess = this.LastAccess;
-            p_clone.Modified = this.Modified;
-            p_clone.Name = this.Name;
-            p_clone.ParentFolderID = ParentFolderID;
-            p_clone.ShortName = this.ShortName;
-            return p_clone;
+            l_objClone.FolderID.PartitionID = new PartitionId();
+            l_objClone.FolderID.PartitionID.PartitionIdOrOffset = FolderID.PartitionID.PartitionIdOrOffset;
+            l_objClone.FolderID.PartitionID.ReaderId = FolderID.PartitionID.ReaderId;
+            l_objClone.FolderPath = this.FolderPath;
+            l_objClone.FolderType = FolderType;
+            l_objClone.LastAccess = this.LastAccess;
+            l_objClone.Modified = this.Modified;
+            l_objClone.Name = this.Name;
+            l_objClone.ParentFolderID = ParentFolderID;
+            l_objClone.ShortName = this.ShortName;
+            return l_objClone;
         }
     }
     [Serializable]
@@ -171,22 +171,22 @@ namespace TORTEZA.FileSystemItems
         /// </summary>
         public static FolderID GetFolderObject(string p_str)
         {
-            FolderID p_objNttFlderID = null;
-            string[] p_str_arr = null;
+            FolderID l_objFolderID = null;
+            string[] l_strParts = null;
             char splitKey = '_';
             if (string.IsNullOrEmpty(p_str))
                 return null;
-            p_str_arr = p_str.Split(splitKey);
+            l_strParts = p_str.Split(splitKey);
             // Four parts hold reader, partition, node number and the trailing "10" marker. This
             // holds only when the partition key itself contains one '_' and neither ID part
             // contains another, since any extra underscore changes the count.
-            if (p_str_arr.Length == 4)
+            if (l_strParts.Length == 4)
             {
                 // The fourth part is ignored, and long.Parse throws if the third part is not a
                 // whole number.
-                p_objNttFlderID = new FolderID(p_str_arr[0], p_str_arr[1], p_str_arr[2]);
+                l_objFolderID = new FolderID(l_strParts[0], l_strParts[1], l_strParts[2]);
             }
-            return p_objNttFlderID;
+            return l_objFolderID;
         }
     }
 }
