@@ -38,7 +38,7 @@ namespace PDF_Merge.Tests
             string l_strA, l_strB;
             string l_strRoot = NestedFolder(out l_strA, out l_strB);
             StorageParams l_objParams = new StorageParams { FileSystemReaderParams = new FileSystemReaderParams { DriveFilePath = l_strRoot } };
-            IStorageReader l_objReader = ((IStorageFactory)new Sys_PDFReader.PDFReaderFactory()).CreateInstance(l_objParams);
+            IStorageReader l_objReader = new Sys_PDFReader.PDFReaderFactory().CreateInstance(l_objParams);
             List<SysFolder> l_lstFolders = new List<SysFolder>();
             List<SysFile> l_lstFiles = new List<SysFile>();
             l_objReader.eFolderFound += l_objFolder => l_lstFolders.Add(l_objFolder);

@@ -34,7 +34,7 @@ namespace PDF_Merge
 
                 Sys_PDFReader.PDFReaderFactory objStorageFactory = new Sys_PDFReader.PDFReaderFactory();
 
-             m_objIstorageReader = ((IStorageFactory)objStorageFactory).CreateInstance(objStorageParams);
+             m_objIstorageReader = objStorageFactory.CreateInstance(objStorageParams);
                 EventRegister();
                 FSReaderScanParams objFSReaderScanParams = new FSReaderScanParams();
                 objFSReaderScanParams.TmpStoragePath = p_sourcePath;
