@@ -1,6 +1,7 @@
 using System.Data;
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
 using Xunit;
 
 namespace PDF_Merge.Tests
@@ -82,6 +83,39 @@ namespace PDF_Merge.Tests
                 Common.stop = false;
             }
             Assert.Equal(new[] { "", "" }, l_objRun.m_dtStatus.Rows.Cast<DataRow>().Select(r => (string)r[1]));
+        }
+
+        [Fact]
+        public void Run_SkipInThePasswordPrompt_LeavesTheFileNotCompletedAndTheMainFormEnabled()
+        {
+            string l_strLocked = Pdfs.Make(Path.Combine(Pdfs.TempFolder(), "locked.pdf"), "open", "owner");
+            Scan_Presenter l_objScreen = m_objFixture.Form.ScanPresenterObj;
+            l_objScreen.m_objScanPresenter.ApplyFileLoadResult(l_objScreen.m_objScanPresenter.AddFilesToGrid(new[] { l_strLocked }));
+            MergeProcessPresenter l_objRun = m_objFixture.Form.MergeProcessPresenterObj;
+            Timer l_objTimer = new Timer { Interval = 100 };
+            l_objTimer.Tick += (sender, e) =>
+            {
+                DecryptPassword l_objPrompt = Application.OpenForms.OfType<DecryptPassword>().FirstOrDefault();
+                if (l_objPrompt != null && l_objPrompt.Visible)
+                {
+                    l_objTimer.Stop();
+                    l_objPrompt.btn_skip.PerformClick();
+                }
+            };
+            m_objFixture.Form.Show();
+            try
+            {
+                l_objTimer.Start();
+                l_objRun.ProcessFiles((DataTable)l_objScreen.gv_Files.DataSource, Pdfs.TempFolder());
+
+                Assert.Equal(Common.NotCompleted, l_objRun.m_dtStatus.Rows[0][1]);
+                Assert.True(m_objFixture.Form.Enabled);
+            }
+            finally
+            {
+                l_objTimer.Dispose();
+                m_objFixture.Form.Hide();
+            }
         }
 
         [Fact]

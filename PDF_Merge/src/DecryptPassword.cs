@@ -75,6 +75,8 @@ namespace PDF_Merge
             try
             {
                 Common.skip = true;
+                // Ends the modal loop, so that ShowDialog enables the other forms again.
+                this.DialogResult = DialogResult.Cancel;
                 // Hides instead of closing so the form and its controls remain usable by the
                 // caller after Skip.
                 this.Visible=false;
